@@ -770,9 +770,8 @@ public class GameManager : MonoBehaviour {
     }
     public void SteeringControls()
     {
-        // The steering-wheel mode also turns on the accelerometer flag.
         RCC_Settings.Instance.useSteeringWheelForSteering = true;      //SteeringControl
-        RCC_Settings.Instance.useAccelerometerForSteering = true;
+        RCC_Settings.Instance.useAccelerometerForSteering = false;
         HideRccControls();
 
     }
