@@ -103,7 +103,7 @@ public class GameManager : MonoBehaviour {
         if (Input.GetKey(KeyCode.Escape))
         {
 
-            PauseBox.gameObject.SetActive(true);
+            Pause();
         }
         // LowHealth is cleared first so the failed panel is shown once, not on every frame while
         // health stays at 0.

@@ -196,6 +196,8 @@ public class JobTests
         Input.held.Add(KeyCode.Escape);
         Frames(1);
         Assert.True(manager.PauseBox.gameObject.activeSelf);
+        Assert.Equal(RigidbodyConstraints.FreezeAll, manager.Player.GetComponent<Rigidbody>().constraints);
+        Assert.False(manager.Player.GetComponent<SetTimer>().enabled);
     }
 
     [Fact]
