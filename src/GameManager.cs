@@ -54,7 +54,7 @@ public class GameManager : MonoBehaviour {
 
     void Start() {
         successbool = false;
-        TS = FindObjectOfType(typeof(TriggerScript)) as TriggerScript;
+        TS = FindObjectOfType<TriggerScript>();
         
         Time.timeScale = 1f;
         // The level index comes from the "Level" PlayerPrefs key, which is 0 when never set, so a
