@@ -9,11 +9,11 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of shared/PLAN.md, each through the scenes as the example host builds them.
+/// What the game does, each part through the scenes as the example host builds them.
 /// </summary>
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1f;
